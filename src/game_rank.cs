@@ -33,5 +33,12 @@ public class game_rank : MonoBehaviour {
 	
 	public void PostScoreOnLeaderBoard(int myScore)
 	{
+		Social.ReportScore (myScore, leaderboardID, (bool success) => {
+			if (success) {
+				Debug.Log ("score posted");
+			} else {
+				Debug.Log ("score not posted");
+			}
+		});
 	}
 }
