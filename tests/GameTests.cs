@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SocialPlatforms.GameCenter;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -263,6 +264,15 @@ public class GameTests
 		string output = Output(() => { ads.showADS(); ads.showADS(); ads.showADS(); ads.showADS(); });
 		Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("Video completed")));
 		Assert.Equal(4, PlayerPrefs.GetInt("ads"));
+	}
+
+	[Fact]
+	public void RankPostsTheBestLevel()
+	{
+		PlayerPrefs.SetInt("lvmax", 3);
+		Program.Load("game_main");
+		Program.Run("rank");
+		Assert.Contains(GameCenterPlatform.boards.Values, scores => scores.ContainsValue(3));
 	}
 
 	[Fact]
