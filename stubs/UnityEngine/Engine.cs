@@ -108,7 +108,7 @@ namespace UnityEngine
 				coroutine.resume = time + ((coroutine.routine.Current as WaitForSeconds)?.seconds ?? 0);
 		}
 
-		static List<GameObject> Live()
+		internal static List<GameObject> Live()
 		{
 			return objects.FindAll(o => o.active && !o.destroyed);
 		}

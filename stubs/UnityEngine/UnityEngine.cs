@@ -30,8 +30,8 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Component
 		{
-			foreach (GameObject obj in Engine.objects)
-				if (obj.active && !obj.destroyed && obj.GetComponent<T>() != null)
+			foreach (GameObject obj in Engine.Live())
+				if (obj.GetComponent<T>() != null)
 					return obj.GetComponent<T>();
 			return null;
 		}
@@ -79,7 +79,7 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return Engine.objects.Find(o => o.active && !o.destroyed && o.tag == tag);
+			return Engine.Live().Find(o => o.tag == tag);
 		}
 	}
 
