@@ -8,7 +8,7 @@ public class player_randomMat : MonoBehaviour {
 	void Start () 
 	{
 		// Int range stops at 12, so matBody needs at least 13 entries.
-		m_Material = matBody[Random.Range(0,13)] as Material;
+		m_Material = matBody[Random.Range(0,13)];
 		GetComponent<Renderer>().material = m_Material;
 		
 	}
