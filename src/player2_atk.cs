@@ -16,8 +16,8 @@ public class player2_atk : MonoBehaviour {
 	
 	public GameObject wind;
 	private wind_setRo getWind;
-	private int gat;
-	private int startGat;
+	private int falling;
+	private int charging;
 	private GameObject player;
 	
 	private AudioSource audio;

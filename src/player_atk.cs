@@ -19,8 +19,8 @@ public class player_atk : MonoBehaviour
 	public UnityEngine.UI.Slider slider;
 	public GameObject wind;
 	private wind_setRo getWind;
-	private int gat;
-	private int startGat;
+	private int falling;
+	private int charging;
 	
 	public GameObject btnAtk;
 	private GameObject player02;
@@ -66,23 +66,23 @@ public class player_atk : MonoBehaviour
 		
 		// While charging, the bar moves 1 per frame and bounces between 0 and 100, so charge speed
 		// follows the frame rate.
-		if(gat == 0 && startGat == 1)
+		if(falling == 0 && charging == 1)
 		{slider.value += 1;}
-		if(gat == 1 && startGat == 1)
+		if(falling == 1 && charging == 1)
 		{slider.value -= 1;}
 		
-		if(slider.value >= 100){gat = 1;}
-		if(slider.value <= 0){gat = 0;}
+		if(slider.value >= 100){falling = 1;}
+		if(slider.value <= 0){falling = 0;}
 		
 	}
 	
 	public void atkDown()
-	{gat = 0;startGat = 1;}
+	{falling = 0;charging = 1;}
 	
 	public void atk()
 	{
 		// Freezes the bar so the shot below reads the released value.
-		startGat = 0;
+		charging = 0;
 		anim.SetTrigger ("atk01");
 		
 		
